@@ -1,0 +1,19 @@
+namespace WcfServiceLibrary1
+{
+    using System;
+    
+    public class Runner
+    {
+        public long SessionID { get; set; }
+        public Nullable<System.DateTime> DateTimeCreate { get; set; }
+        public Nullable<System.DateTime> DateTimeModified { get; set; }
+        public Nullable<int> ModifiedCount { get; set; }
+        public Nullable<decimal> LngCurrent { get; set; }
+        public Nullable<decimal> LatCurrent { get; set; }
+        public string Name { get; set; }
+        public string Status { get; set; }
+        public string Description { get; set; }
+        public Nullable<long> UserID { get; set; }
+        public Nullable<long> RunID { get; set; }
+    }
+}
