@@ -1,0 +1,2 @@
+CREATE TABLE IF NOT EXISTS Runner (SessionID integer PRIMARY KEY, DateTimeCreate datetime, DateTimeModified datetime, ModifiedCount int, LngCurrent decimal, LatCurrent decimal, Name nvarchar, Status nvarchar, Description nvarchar, UserID integer, RunID integer);
+CREATE TABLE IF NOT EXISTS Session (SessionID integer PRIMARY KEY, DateTimeCreate datetime, DateTimeModified datetime, ModifiedCount int, LngCurrent decimal, LatCurrent decimal, ScoreCurrent int, Name nvarchar, UserID integer, TrailID integer);
