@@ -12,46 +12,48 @@ namespace WcfServiceLibrary1
         {
             try
             {
-                Runner1 f = new Runner1();
-                var currentRunner = from s in f.Runners where s.SessionID == SessionID select s;
-                Runner r;
-
-                if (currentRunner.Count() > 0)
+                using (Runner1 f = new Runner1())
                 {
-                    r = currentRunner.Single();
+                    var currentRunner = from s in f.Runners where s.SessionID == SessionID select s;
+                    Runner r;
+
+                    if (currentRunner.Count() > 0)
+                    {
+                        r = currentRunner.Single();
+                    }
+                    else
+                    {
+                        r = new Runner();
+                        f.Runners.Add(r);
+                    }
+
+                    r.SessionID = SessionID;
+                    r.LngCurrent = LngCurrent;
+                    r.LatCurrent = LatCurrent;
+                    r.RunID = RunID;
+                    r.Name = Name;
+                    r.Status = Status;
+
+                    r.DateTimeModified = System.DateTime.Now;
+
+                    if (r.ModifiedCount > 0)
+                    {
+                        r.ModifiedCount = r.ModifiedCount + 1;
+                    }
+                    else
+                    {
+                        r.ModifiedCount = 1;
+                    }
+
+                    if (!r.DateTimeCreate.HasValue)
+                    {
+                        r.DateTimeCreate = System.DateTime.Now;
+                    }
+
+                    f.SaveChanges();
+
+                    return "Success";
                 }
-                else
-                {
-                    r = new Runner();
-                    f.Runners.Add(r);
-                }
-
-                r.SessionID = SessionID;
-                r.LngCurrent = LngCurrent;
-                r.LatCurrent = LatCurrent;
-                r.RunID = RunID;
-                r.Name = Name;
-                r.Status = Status;
-
-                r.DateTimeModified = System.DateTime.Now;
-
-                if (r.ModifiedCount > 0)
-                {
-                    r.ModifiedCount = r.ModifiedCount + 1;
-                }
-                else
-                {
-                    r.ModifiedCount = 1;
-                }
-
-                if (!r.DateTimeCreate.HasValue)
-                {
-                    r.DateTimeCreate = System.DateTime.Now;
-                }
-
-                f.SaveChanges();
-
-                return "Success";
             }
             catch (Exception e)
             {
@@ -63,46 +65,48 @@ namespace WcfServiceLibrary1
         {
             try
             {
-                TreasureHuntEntities3 f = new TreasureHuntEntities3();
-                var currentSession = from s in f.Sessions where s.SessionID == SessionID select s;
-                Session p;
-
-                if (currentSession.Count() > 0)
+                using (TreasureHuntEntities3 f = new TreasureHuntEntities3())
                 {
-                    p = currentSession.Single();
+                    var currentSession = from s in f.Sessions where s.SessionID == SessionID select s;
+                    Session p;
+
+                    if (currentSession.Count() > 0)
+                    {
+                        p = currentSession.Single();
+                    }
+                    else
+                    {
+                        p = new Session();
+                        f.Sessions.Add(p);
+                    }
+
+                    p.SessionID = SessionID;
+                    p.LngCurrent = LngCurrent;
+                    p.LatCurrent = LatCurrent;
+                    p.ScoreCurrent = ScoreCurrent;
+                    p.TrailID = TrailID;
+                    p.Name = Name;
+
+                    p.DateTimeModified = System.DateTime.Now;
+
+                    if (p.ModifiedCount > 0)
+                    {
+                        p.ModifiedCount = p.ModifiedCount + 1;
+                    }
+                    else
+                    {
+                        p.ModifiedCount = 1;
+                    }
+
+                    if (!p.DateTimeCreate.HasValue)
+                    {
+                        p.DateTimeCreate = System.DateTime.Now;
+                    }
+
+                    f.SaveChanges();
+
+                    return "Success";
                 }
-                else
-                {
-                    p = new Session();
-                    f.Sessions.Add(p);
-                }
-
-                p.SessionID = SessionID;
-                p.LngCurrent = LngCurrent;
-                p.LatCurrent = LatCurrent;
-                p.ScoreCurrent = ScoreCurrent;
-                p.TrailID = TrailID;
-                p.Name = Name;
-
-                p.DateTimeModified = System.DateTime.Now;
-
-                if (p.ModifiedCount > 0)
-                {
-                    p.ModifiedCount = p.ModifiedCount + 1;
-                }
-                else
-                {
-                    p.ModifiedCount = 1;
-                }
-
-                if (!p.DateTimeCreate.HasValue)
-                {
-                    p.DateTimeCreate = System.DateTime.Now;
-                }
-
-                f.SaveChanges();
-
-                return "Success";
             }
             catch(Exception e)
             {
@@ -117,22 +121,26 @@ namespace WcfServiceLibrary1
 
         public List<Runner> GetRunners(long RunID)
         {
-            Runner1 f = new Runner1();
-            var currentRunners = from s in f.Runners
-                                 where s.RunID == RunID
-                                 select s;
+            using (Runner1 f = new Runner1())
+            {
+                var currentRunners = from s in f.Runners
+                                     where s.RunID == RunID
+                                     select s;
 
-            return currentRunners.ToList<Runner>();
+                return currentRunners.ToList<Runner>();
+            }
         }
 
         public List<Session> GetSessions(long TrailID)
         {
-            TreasureHuntEntities3 f = new TreasureHuntEntities3();
-            var currentSessions = from s in f.Sessions
-                                  where s.TrailID == TrailID
-                                  select s;
+            using (TreasureHuntEntities3 f = new TreasureHuntEntities3())
+            {
+                var currentSessions = from s in f.Sessions
+                                      where s.TrailID == TrailID
+                                      select s;
 
-            return currentSessions.ToList<Session>();
+                return currentSessions.ToList<Session>();
+            }
         }
 
         public CompositeType GetDataUsingDataContract(CompositeType composite)
