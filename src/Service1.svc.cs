@@ -57,7 +57,7 @@ namespace WcfServiceLibrary1
             }
             catch (Exception e)
             {
-                return e.Message.ToString();
+                return e.Message;
             }
         }
         
@@ -110,7 +110,7 @@ namespace WcfServiceLibrary1
             }
             catch(Exception e)
             {
-                return e.Message.ToString();
+                return e.Message;
             }
         }
 
